@@ -188,9 +188,9 @@ public class b4p
 			tdRunning = System.Threading.Thread.CurrentThread;
 			b4pdir = System.IO.Path.GetDirectoryName (System.Reflection.Assembly.GetExecutingAssembly().GetName().CodeBase);
 			cPPC = "true";
-			if (b4pdir.StartsWith ("file:\\"))
+			if (b4pdir.StartsWith ("file:"))
 				{
-				 b4pdir = b4pdir.Remove (0, 6);
+				 b4pdir = b4pdir.Remove (0, b4pdir.StartsWith ("file:\\") ? 6 : 5);
 				if (System.Environment.OSVersion.Platform != System.PlatformID.WinCE)
 					{
 					 cPPC = "false";
@@ -433,7 +433,7 @@ inputPanel.Enabled = bool.Parse ("true".ToLower (cul));
 			var_otherLabel = "Другие варианты использования:";
 			var_cosmeticsLink = "в разделе <a href='/cosmet.php'>" + '"'.ToString (cul) + "Ингредиенты косметики" + '"'.ToString (cul) + "</" + "a>)";
 			var_codePos = var__main_r.IndexOf (var_codeLabel, (int) (0)).ToString (cul);
-			if (!LCompareEqual(var_codePos  , (-1d).ToString (cul)))
+			if (__main_textbox2.Text != "Нет данных")
 				{
 				var_afterCode = var__main_r.Remove (0, (int) (double.Parse (var_codePos == "" ? "0" : var_codePos, cul) + 19));
 				var_codeEnd = var_afterCode.IndexOf (var_cellEnd, (int) (0)).ToString (cul);

@@ -433,7 +433,7 @@ inputPanel.Enabled = bool.Parse ("true".ToLower (cul));
 			var_otherLabel = "Другие варианты использования:";
 			var_cosmeticsLink = "в разделе <a href='/cosmet.php'>" + '"'.ToString (cul) + "Ингредиенты косметики" + '"'.ToString (cul) + "</" + "a>)";
 			var_codePos = var__main_r.IndexOf (var_codeLabel, (int) (0)).ToString (cul);
-			if (__main_textbox2.Text != "Нет данных")
+			if (!LCompareEqual(var_codePos  , (-1d).ToString (cul)))
 				{
 				var_afterCode = var__main_r.Remove (0, (int) (double.Parse (var_codePos == "" ? "0" : var_codePos, cul) + 19));
 				var_codeEnd = var_afterCode.IndexOf (var_cellEnd, (int) (0)).ToString (cul);
@@ -522,7 +522,7 @@ inputPanel.Enabled = bool.Parse ("true".ToLower (cul));
 				var_otherValue = var_afterOther.Remove( (int)( double.Parse (var_otherEnd == "" ? "0" : var_otherEnd, cul)), (int) (var_afterOther.Length - double.Parse (var_otherEnd == "" ? "0" : var_otherEnd, cul)));
 				var_otherLine = var_otherLabel + " " + var_otherValue;
 				}
-			if (__main_textbox2.Text != "Нет данных")
+			if (!LCompareEqual(var_codePos  , (-1d).ToString (cul)))
 				{
 				if (!LCompareEqual(var_codeLine  , ""))
 					{
@@ -563,7 +563,7 @@ inputPanel.Enabled = bool.Parse ("true".ToLower (cul));
 				}
 			var_record = var_codeLine + "\r\n\r\n" + var_nameLine + "\r\n\r\n" + var_intlLine + "\r\n\r\n" + var_descLine + "\r\n\r\n" + var_funcLine + "\r\n\r\n" + var_effectLine + "\r\n\r\n" + var_potentialLine + "\r\n\r\n" + var_foodLine + "\r\n\r\n" + var_otherLine;
 
-htStreams.Add( "_main_c1", new Dbasic.CStreamWriter(System.IO.Path.Combine(b4pdir, b4pdir + "\\data\\"+__main_textbox1.Text), false, System.Text.Encoding.UTF8));
+htStreams.Add( "_main_c1", new Dbasic.CStreamWriter(System.IO.Path.Combine(b4pdir, b4pdir + "\\data\\"+__main_textbox1.Text.ToLower (cul)), false, System.Text.Encoding.UTF8));
 if (!LCompareEqual(var_record ,""))((System.IO.StreamWriter)htStreams["_main_c1"]).WriteLine (var_record);
 if (htStreams.Contains("_main_c1"))
 {

@@ -22,7 +22,7 @@ sealed class Running : IDisposable
 		thread = new Thread (() => new Dbasic.b4p (new string[0]));
 		thread.SetApartmentState (ApartmentState.STA);
 		thread.Start();
-		Form = Wait (() => Application.OpenForms.OfType<EnhancedControls.CEnhancedForm>().FirstOrDefault (f => f.Visible));
+		Form = Wait (() => Application.OpenForms.Count > 0 ? Application.OpenForms[0] as EnhancedControls.CEnhancedForm : null);
 		}
 
 	public static T Wait<T> (Func<T> found) where T : class

@@ -51,17 +51,18 @@ public class CEnhancedForm : System.Windows.Forms.Form
 	Dbasic.b4p b4p;
 	public string name;
 	public System.Drawing.Graphics graphics;
+	static readonly System.Drawing.Size size = new System.Drawing.Size (240, 268);//the Pocket PC form's, beside its menu bar
 	public CEnhancedForm (Dbasic.b4p b4p)
 		{
 		this.b4p = b4p;
-		BackgroundImage = new System.Drawing.Bitmap (240, 268);
+		BackgroundImage = new System.Drawing.Bitmap (size.Width, size.Height);
 		graphics = System.Drawing.Graphics.FromImage (BackgroundImage);
 		}
 	public System.Drawing.Bitmap MyBitmap
 		{
 		set
 			{
-			graphics.DrawImage (value, 0, 0, 240, 268);
+			graphics.DrawImage (value, new System.Drawing.Rectangle (System.Drawing.Point.Empty, size));
 			}
 		}
 	public void show()
@@ -71,7 +72,7 @@ public class CEnhancedForm : System.Windows.Forms.Form
 			b4p.mainForm = this;
 			}
 		b4p.shownForm = this;
-		ClientSize = new System.Drawing.Size (240, 268);//the Pocket PC form's, beside its menu bar
+		ClientSize = size;
 		Show();
 		}
 	public void AddEvents()

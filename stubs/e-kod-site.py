@@ -2,8 +2,8 @@
 # Stand-in for the e-kod.ru site, which cannot be reached from here. The program reaches it as an
 # HTTP proxy (http_proxy=http://127.0.0.1:PORT): it answers GET http://e-kod.ru/<code>.php with a
 # windows-1251 page whose table holds the additive's fields from e-kod-site.json beside it (the
-# Воздействие value in its <font color=...> tag), and a code that the file lacks with a page
-# without the table. Usage: python3 stubs/e-kod-site.py PORT
+# Воздействие value in its <font color=...> tag; a field that is null has no row), and a code that
+# the file lacks with a page without the table. Usage: python3 stubs/e-kod-site.py PORT
 import html
 import json
 import os
@@ -25,7 +25,7 @@ def page(code):
     if fields is None:
         body = "<p>Добавка %s не найдена.</p>" % html.escape(code)
     else:
-        rows = ["<tr><td><b>%s:</b></td><td>%s</td></tr>" % row for row in zip(LABELS, [code.upper()] + fields)]
+        rows = ["<tr><td><b>%s:</b></td><td>%s</td></tr>" % row for row in zip(LABELS, [code.upper()] + fields) if row[1] is not None]
         body = "<table>\n%s\n</table>" % "\n".join(rows)
     return ("<html><head><meta http-equiv='Content-Type' content='text/html; charset=windows-1251'>"
             "<title>%s</title></head><body>\n%s\n</body></html>" % (html.escape(code), body))

@@ -74,6 +74,9 @@ public class LookupTests : IClassFixture<Site>
 			string e250 = program.Search ("E250");
 			Assert.StartsWith ("E-код: E250\r\n\r\nНазвание: Нитрит натрия\r\n\r\n", e250);
 			Assert.Contains ("Воздействие: Опасна\r\n\r\n", e250);
+			//a page without Воздействие keeps the fields after it
+			Assert.EndsWith ("Функция: Загуститель, стабилизатор\r\n\r\nПотенциальные эффекты: Не выявлены\r\n\r\n"
+				+ "Возможное пищевое использование: Йогурты, соусы, супы\r\n\r\nДругие варианты использования: Нет", program.Search ("E1442"));
 			}
 		}
 
@@ -94,7 +97,12 @@ public class LookupTests : IClassFixture<Site>
 		using (Running program = new Running())
 			{
 			Assert.Equal ("Нет данных", program.Search ("E999"));
+			//nothing was kept for it, so the next search asks the site again
+			Assert.Equal ("Нет данных", program.Search ("E999"));
 			Assert.Equal (E100, program.Search ("E100"));
+			//a request that fails (the site has no page E-100) shows no data, not the page before it
+			Assert.Equal ("Нет данных", program.Search ("E-100"));
+			Assert.Equal (new[] { "e100" }, Directory.GetFiles (Running.Data).Select (Path.GetFileName));
 			}
 		}
 	}

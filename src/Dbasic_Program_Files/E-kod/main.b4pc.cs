@@ -443,6 +443,7 @@ inputPanel.Enabled = bool.Parse ("true".ToLower (cul));
 			else if (LCompareEqual(var_codePos  , (-1d).ToString (cul)))
 				{
 				__main_textbox2.Text = "Нет данных";
+				return "";
 				}
 			var_namePos = var_afterCode.IndexOf (var_nameLabel, (int) (0)).ToString (cul);
 			if (!LCompareEqual(var_namePos  , (-1d).ToString (cul)))
@@ -496,7 +497,7 @@ inputPanel.Enabled = bool.Parse ("true".ToLower (cul));
 				}
 			else
 				{
-				var_effectText = var_afterFunc;
+				var_afterEffect = var_afterFunc;
 				}
 			var_potentialPos = var_afterEffect.IndexOf (var_potentialLabel, (int) (0)).ToString (cul);
 			if (!LCompareEqual(var_potentialPos  , (-1d).ToString (cul)))
@@ -646,6 +647,7 @@ System.GC.Collect();
 				if (err__main_downloadfile == 1)
 					{
 					err__main_downloadfile = 0;
+					var__main_r = "";
 					return "";
 					}
 				}

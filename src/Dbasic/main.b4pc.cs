@@ -218,16 +218,16 @@ public class b4p
 		}
 	string __main_open()
 		{
-		string datadir = "";
+		string var_record = "";
 		try
 			{
 
 htStreams.Add( "_main_c1", new Dbasic.CStreamReader(System.IO.Path.Combine(b4pdir, b4pdir + "\\data\\"+__main_textbox1.Text.ToLower (cul)), System.Text.Encoding.UTF8));
 var__main_r = ((System.IO.StreamReader)htStreams["_main_c1"]).ReadLine();var__main_r = var__main_r == null ? "@eof@" : var__main_r;
 while (!LCompareEqual(var__main_r,"@eof@")){
-datadir = datadir+ var__main_r + "\r\n\r\n";
+var_record = var_record+ var__main_r + "\r\n\r\n";
 var__main_r = ((System.IO.StreamReader)htStreams["_main_c1"]).ReadLine();var__main_r = var__main_r == null ? "@eof@" : var__main_r;
-}__main_textbox2.Text = datadir;
+}__main_textbox2.Text = var_record;
 if (htStreams.Contains("_main_c1"))
 {
 ((Dbasic.IStream)htStreams["_main_c1"]).Close();

@@ -246,7 +246,6 @@ System.GC.Collect();
 		{
 		System.Collections.ArrayList var___main_al;
 		string var___main_l;
-		string ret;
 		try
 			{
 			var___main_al = new System.Collections.ArrayList();
@@ -260,14 +259,13 @@ System.GC.Collect();
 				}
 			((System.Collections.ArrayList)htControls["__main_al"]).Clear();
 
-			ret = "";
+			return "";
 			}
 		catch (System.Exception ex)
 			{
 			ShowError (ex, "__main_dirsearchsub");
-			ret= "";
+			return "";
 			}
-		return ret;
 		}
 	string __main_textbox1_gotfocus()
 		{

@@ -419,7 +419,7 @@ inputPanel.Enabled = bool.Parse ("true".ToLower (cul));
 					}
 				}
 			err_tracker_proc_0 = 1;
-			var_cellEnd = "<" + "/" + "t" + "d" + ">";
+			var_cellEnd = "</td>";
 			var_codeLabel = "E-код:";
 			var_nameLabel = "Название:";
 			var_intlLabel = "Международное название:";
@@ -429,7 +429,7 @@ inputPanel.Enabled = bool.Parse ("true".ToLower (cul));
 			var_potentialLabel = "Потенциальные эффекты:";
 			var_foodLabel = "Возможное пищевое использование:";
 			var_otherLabel = "Другие варианты использования:";
-			var_cosmeticsLink = "в разделе <a href='/cosmet.php'>" + '"'.ToString (cul) + "Ингредиенты косметики" + '"'.ToString (cul) + "</" + "a>)";
+			var_cosmeticsLink = "в разделе <a href='/cosmet.php'>" + '"'.ToString (cul) + "Ингредиенты косметики" + '"'.ToString (cul) + "</a>)";
 			var_codePos = var__main_r.IndexOf (var_codeLabel, (int) (0)).ToString (cul);
 			if (!LCompareEqual(var_codePos  , (-1d).ToString (cul)))
 				{
@@ -489,7 +489,7 @@ inputPanel.Enabled = bool.Parse ("true".ToLower (cul));
 				var_fromEquals = var_effectText.Remove (0, (int) (double.Parse (var_equalsPos == "" ? "0" : var_equalsPos, cul)));
 				var_tagClosePos = var_fromEquals.IndexOf (">", (int) (0)).ToString (cul);
 				var_afterEffect = var_fromEquals.Remove (0, (int) (double.Parse (var_tagClosePos == "" ? "0" : var_tagClosePos, cul) + 1));
-				var_fontEnd = var_afterEffect.IndexOf ("</" + "f" + "o" + "n" + "t" + ">", (int) (0)).ToString (cul);
+				var_fontEnd = var_afterEffect.IndexOf ("</font>", (int) (0)).ToString (cul);
 				var_effectValue = var_afterEffect.Remove( (int)( double.Parse (var_fontEnd == "" ? "0" : var_fontEnd, cul)), (int) (var_afterEffect.Length - double.Parse (var_fontEnd == "" ? "0" : var_fontEnd, cul)));
 				var_effectLine = var_effectLabel + " " + var_effectValue;
 				}

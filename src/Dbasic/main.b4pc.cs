@@ -111,7 +111,7 @@ public class b4p
 		System.Collections.ArrayList enabledTimers = new System.Collections.ArrayList();
 		foreach (System.Collections.DictionaryEntry brg in htControls)
 			{
-			object o =  (object)brg.Value;
+			object o =  brg.Value;
 			if (((o is System.Windows.Forms.Timer) && (((System.Windows.Forms.Timer)o).Enabled)))
 				{
 				((System.Windows.Forms.Timer)o).Enabled = false;
@@ -148,7 +148,7 @@ public class b4p
 		htStreams.Clear();
 		foreach (System.Collections.DictionaryEntry brg in htControls)
 			{
-			object o =  (object)brg.Value;
+			object o =  brg.Value;
 			if (o is EnhancedControls.CEnhancedForm && o != mainForm)
 				{
 				((EnhancedControls.CEnhancedForm)o).Close();//close rather than dispose to raise the close event
@@ -430,11 +430,11 @@ inputPanel.Enabled = bool.Parse ("true".ToLower (cul));
 			var_foodLabel = "Возможное пищевое использование:";
 			var_otherLabel = "Другие варианты использования:";
 			var_cosmeticsLink = "в разделе <a href='/cosmet.php'>" + '"'.ToString (cul) + "Ингредиенты косметики" + '"'.ToString (cul) + "</a>)";
-			var_codePos = var__main_r.IndexOf (var_codeLabel, (int) (0)).ToString (cul);
+			var_codePos = var__main_r.IndexOf (var_codeLabel, 0).ToString (cul);
 			if (!LCompareEqual(var_codePos  , (-1d).ToString (cul)))
 				{
 				var_afterCode = var__main_r.Remove (0, (int) (double.Parse (var_codePos == "" ? "0" : var_codePos, cul) + 19));
-				var_codeEnd = var_afterCode.IndexOf (var_cellEnd, (int) (0)).ToString (cul);
+				var_codeEnd = var_afterCode.IndexOf (var_cellEnd, 0).ToString (cul);
 				var_codeValue = var_afterCode.Remove( (int)( double.Parse (var_codeEnd == "" ? "0" : var_codeEnd, cul)), (int) (var_afterCode.Length - double.Parse (var_codeEnd == "" ? "0" : var_codeEnd, cul)));
 				var_codeLine = var_codeLabel + " " + var_codeValue;
 				}
@@ -443,28 +443,28 @@ inputPanel.Enabled = bool.Parse ("true".ToLower (cul));
 				__main_textbox2.Text = "Нет данных";
 				return "";
 				}
-			var_namePos = var_afterCode.IndexOf (var_nameLabel, (int) (0)).ToString (cul);
+			var_namePos = var_afterCode.IndexOf (var_nameLabel, 0).ToString (cul);
 			if (!LCompareEqual(var_namePos  , (-1d).ToString (cul)))
 				{
 				var_afterName = var_afterCode.Remove (0, (int) (double.Parse (var_namePos == "" ? "0" : var_namePos, cul) + 22));
-				var_nameEnd = var_afterName.IndexOf (var_cellEnd, (int) (0)).ToString (cul);
+				var_nameEnd = var_afterName.IndexOf (var_cellEnd, 0).ToString (cul);
 				var_nameValue = var_afterName.Remove( (int)( double.Parse (var_nameEnd == "" ? "0" : var_nameEnd, cul)), (int) (var_afterName.Length - double.Parse (var_nameEnd == "" ? "0" : var_nameEnd, cul)));
 				var_nameLine = var_nameLabel + " " + var_nameValue;
 				}
-			var_intlPos = var_afterName.IndexOf (var_intlLabel, (int) (0)).ToString (cul);
+			var_intlPos = var_afterName.IndexOf (var_intlLabel, 0).ToString (cul);
 			if (!LCompareEqual(var_intlPos  , (-1d).ToString (cul)))
 				{
 				var_afterIntl = var_afterName.Remove (0, (int) (double.Parse (var_intlPos == "" ? "0" : var_intlPos, cul) + 36));
-				var_intlEnd = var_afterIntl.IndexOf (var_cellEnd, (int) (0)).ToString (cul);
+				var_intlEnd = var_afterIntl.IndexOf (var_cellEnd, 0).ToString (cul);
 				var_intlValue = var_afterIntl.Remove( (int)( double.Parse (var_intlEnd == "" ? "0" : var_intlEnd, cul)), (int) (var_afterIntl.Length - double.Parse (var_intlEnd == "" ? "0" : var_intlEnd, cul)));
 				var_intlLine = var_intlLabel + " " + var_intlValue;
 				}
-			var_descPos = var_afterIntl.IndexOf (var_descLabel, (int) (0)).ToString (cul);
+			var_descPos = var_afterIntl.IndexOf (var_descLabel, 0).ToString (cul);
 			if (!LCompareEqual(var_descPos  , (-1d).ToString (cul)))
 				{
 				var_afterDesc = var_afterIntl.Remove (0, (int) (double.Parse (var_descPos == "" ? "0" : var_descPos, cul) + 22));
-				var_abbrevPos = var_afterDesc.IndexOf ("м.", (int) (0)).ToString (cul);
-				var_descEnd = var_afterDesc.IndexOf (var_cellEnd, (int) (0)).ToString (cul);
+				var_abbrevPos = var_afterDesc.IndexOf ("м.", 0).ToString (cul);
+				var_descEnd = var_afterDesc.IndexOf (var_cellEnd, 0).ToString (cul);
 				var_descValue = var_afterDesc.Remove( (int)( double.Parse (var_descEnd == "" ? "0" : var_descEnd, cul)), (int) (var_afterDesc.Length - double.Parse (var_descEnd == "" ? "0" : var_descEnd, cul)));
 				var_descValue = var_descValue.Replace (var_cosmeticsLink, "");
 				var_descLine = var_descLabel + " " + var_descValue;
@@ -473,23 +473,23 @@ inputPanel.Enabled = bool.Parse ("true".ToLower (cul));
 				{
 				var_afterDesc = var_afterIntl;
 				}
-			var_funcPos = var_afterDesc.IndexOf (var_funcLabel, (int) (0)).ToString (cul);
+			var_funcPos = var_afterDesc.IndexOf (var_funcLabel, 0).ToString (cul);
 			if (!LCompareEqual(var_funcPos  , (-1d).ToString (cul)))
 				{
 				var_afterFunc = var_afterDesc.Remove (0, (int) (double.Parse (var_funcPos == "" ? "0" : var_funcPos, cul) + 21));
-				var_funcEnd = var_afterFunc.IndexOf (var_cellEnd, (int) (0)).ToString (cul);
+				var_funcEnd = var_afterFunc.IndexOf (var_cellEnd, 0).ToString (cul);
 				var_funcValue = var_afterFunc.Remove( (int)( double.Parse (var_funcEnd == "" ? "0" : var_funcEnd, cul)), (int) (var_afterFunc.Length - double.Parse (var_funcEnd == "" ? "0" : var_funcEnd, cul)));
 				var_funcLine = var_funcLabel + " " + var_funcValue;
 				}
-			var_effectPos = var_afterFunc.IndexOf (var_effectLabel, (int) (0)).ToString (cul);
+			var_effectPos = var_afterFunc.IndexOf (var_effectLabel, 0).ToString (cul);
 			if (!LCompareEqual(var_effectPos  , (-1d).ToString (cul)))
 				{
 				var_effectText = var_afterFunc.Remove (0, (int) (double.Parse (var_effectPos == "" ? "0" : var_effectPos, cul)));
-				var_equalsPos = var_effectText.IndexOf ("=", (int) (0)).ToString (cul);
+				var_equalsPos = var_effectText.IndexOf ("=", 0).ToString (cul);
 				var_fromEquals = var_effectText.Remove (0, (int) (double.Parse (var_equalsPos == "" ? "0" : var_equalsPos, cul)));
-				var_tagClosePos = var_fromEquals.IndexOf (">", (int) (0)).ToString (cul);
+				var_tagClosePos = var_fromEquals.IndexOf (">", 0).ToString (cul);
 				var_afterEffect = var_fromEquals.Remove (0, (int) (double.Parse (var_tagClosePos == "" ? "0" : var_tagClosePos, cul) + 1));
-				var_fontEnd = var_afterEffect.IndexOf ("</font>", (int) (0)).ToString (cul);
+				var_fontEnd = var_afterEffect.IndexOf ("</font>", 0).ToString (cul);
 				var_effectValue = var_afterEffect.Remove( (int)( double.Parse (var_fontEnd == "" ? "0" : var_fontEnd, cul)), (int) (var_afterEffect.Length - double.Parse (var_fontEnd == "" ? "0" : var_fontEnd, cul)));
 				var_effectLine = var_effectLabel + " " + var_effectValue;
 				}
@@ -497,27 +497,27 @@ inputPanel.Enabled = bool.Parse ("true".ToLower (cul));
 				{
 				var_afterEffect = var_afterFunc;
 				}
-			var_potentialPos = var_afterEffect.IndexOf (var_potentialLabel, (int) (0)).ToString (cul);
+			var_potentialPos = var_afterEffect.IndexOf (var_potentialLabel, 0).ToString (cul);
 			if (!LCompareEqual(var_potentialPos  , (-1d).ToString (cul)))
 				{
 				var_afterPotential = var_afterEffect.Remove (0, (int) (double.Parse (var_potentialPos == "" ? "0" : var_potentialPos, cul) + 35));
-				var_potentialEnd = var_afterPotential.IndexOf (var_cellEnd, (int) (0)).ToString (cul);
+				var_potentialEnd = var_afterPotential.IndexOf (var_cellEnd, 0).ToString (cul);
 				var_potentialValue = var_afterPotential.Remove( (int)( double.Parse (var_potentialEnd == "" ? "0" : var_potentialEnd, cul)), (int) (var_afterPotential.Length - double.Parse (var_potentialEnd == "" ? "0" : var_potentialEnd, cul)));
 				var_potentialLine = var_potentialLabel + " " + var_potentialValue;
 				}
-			var_foodPos = var_afterPotential.IndexOf (var_foodLabel, (int) (0)).ToString (cul);
+			var_foodPos = var_afterPotential.IndexOf (var_foodLabel, 0).ToString (cul);
 			if (!LCompareEqual(var_foodPos  , (-1d).ToString (cul)))
 				{
 				var_afterFood = var_afterPotential.Remove (0, (int) (double.Parse (var_foodPos == "" ? "0" : var_foodPos, cul) + 45));
-				var_foodEnd = var_afterFood.IndexOf (var_cellEnd, (int) (0)).ToString (cul);
+				var_foodEnd = var_afterFood.IndexOf (var_cellEnd, 0).ToString (cul);
 				var_foodValue = var_afterFood.Remove( (int)( double.Parse (var_foodEnd == "" ? "0" : var_foodEnd, cul)), (int) (var_afterFood.Length - double.Parse (var_foodEnd == "" ? "0" : var_foodEnd, cul)));
 				var_foodLine = var_foodLabel + " " + var_foodValue;
 				}
-			var_otherPos = var_afterFood.IndexOf (var_otherLabel, (int) (0)).ToString (cul);
+			var_otherPos = var_afterFood.IndexOf (var_otherLabel, 0).ToString (cul);
 			if (!LCompareEqual(var_otherPos  , (-1d).ToString (cul)))
 				{
 				var_afterOther = var_afterFood.Remove (0, (int) (double.Parse (var_otherPos == "" ? "0" : var_otherPos, cul) + 43));
-				var_otherEnd = var_afterOther.IndexOf (var_cellEnd, (int) (0)).ToString (cul);
+				var_otherEnd = var_afterOther.IndexOf (var_cellEnd, 0).ToString (cul);
 				var_otherValue = var_afterOther.Remove( (int)( double.Parse (var_otherEnd == "" ? "0" : var_otherEnd, cul)), (int) (var_afterOther.Length - double.Parse (var_otherEnd == "" ? "0" : var_otherEnd, cul)));
 				var_otherLine = var_otherLabel + " " + var_otherValue;
 				}
@@ -579,7 +579,7 @@ System.GC.Collect();
 				lastError =  ex;
 				err__main_parse = err_tracker_proc_0;
 				localVars = new string[] {var_effectText, var_fontEnd, var_potentialLine, var_afterIntl, var_nameLine, var_codeValue, var_potentialLabel, var_cellEnd, var_foodLine, var_potentialEnd, var_fromEquals, var_intlLine, var_foodPos, var_namePos, var_descPos, var_otherLine, var_effectValue, var_funcPos, var_foodLabel, var_afterCode, var_cosmeticsLink, var_intlLabel, var_afterDesc, var_descLine, var_tagClosePos, var_nameEnd, var_descEnd, var_afterPotential, var_funcEnd, var_afterOther, var_funcLine, var_potentialPos, var_otherValue, var_nameValue, var_descValue, var_record, var_codeLabel, var_codeLine, var_otherPos, var_intlPos, var_afterEffect, var_effectPos, var_otherLabel, var_afterName, var_afterFood, var_effectLabel, var_foodEnd, var_otherEnd, var_intlEnd, var_equalsPos, var_abbrevPos, var_funcLabel, var_foodValue, var_afterFunc, var_intlValue, var_funcValue, var_nameLabel, var_descLabel, var_effectLine, var_codePos, var_codeEnd, var_potentialValue};
-				return (string) __main_parse();
+				return __main_parse();
 				}
 			else 
 				{
@@ -679,7 +679,7 @@ System.GC.Collect();
 				lastError =  ex;
 				err__main_downloadfile = err_tracker_proc_1;
 				localVars = new string[] {};
-				return (string) __main_downloadfile(var__main_url);
+				return __main_downloadfile(var__main_url);
 				}
 			else 
 				{
@@ -816,7 +816,7 @@ System.GC.Collect();
 		__main_textbox2.Enabled = true;
 		__main_textbox2.Visible =  true;
 		__main_textbox2.Height = 175;
-		__main_textbox2.Font = new System.Drawing.Font (__main_textbox2.Font.Name, (float) (9), __main_textbox2.Font.Style);
+		__main_textbox2.Font = new System.Drawing.Font (__main_textbox2.Font.Name, 9, __main_textbox2.Font.Style);
 		__main_textbox2.multiline = true;
 		__main_textbox2.AddEvents();
 		__main_form1.Controls.Add (__main_textbox2);
@@ -835,7 +835,7 @@ System.GC.Collect();
 		__main_imagebutton1.Enabled = true;
 		__main_imagebutton1.Visible =  true;
 		__main_imagebutton1.MyBitmap = Other.GetBitmapFromResource("b4p.search.png");
-		__main_imagebutton1.Font = new System.Drawing.Font (__main_imagebutton1.Font.Name, (float) (9), __main_imagebutton1.Font.Style);
+		__main_imagebutton1.Font = new System.Drawing.Font (__main_imagebutton1.Font.Name, 9, __main_imagebutton1.Font.Style);
 		__main_imagebutton1.AddEvents();
 		__main_form1.Controls.Add (__main_imagebutton1);
 		htControls.Add( "__main_imagebutton1", __main_imagebutton1);
@@ -850,7 +850,7 @@ System.GC.Collect();
 		__main_textbox1.Enabled = true;
 		__main_textbox1.Visible =  true;
 		__main_textbox1.Height = 40;
-		__main_textbox1.Font = new System.Drawing.Font (__main_textbox1.Font.Name, (float) (16), __main_textbox1.Font.Style);
+		__main_textbox1.Font = new System.Drawing.Font (__main_textbox1.Font.Name, 16, __main_textbox1.Font.Style);
 		__main_textbox1.multiline = false;
 		__main_textbox1.AddEvents();
 		__main_form1.Controls.Add (__main_textbox1);
